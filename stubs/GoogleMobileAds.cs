@@ -39,7 +39,7 @@ namespace GoogleMobileAds.Api
 
         public void Show()
         {
-            Console.WriteLine("interstitial " + adUnitId + " shown");
+            Console.WriteLine("interstitial for ad unit " + adUnitId + " shown");
             loaded = false;
         }
     }
