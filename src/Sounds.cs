@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Survives scene loads. When two "Sounds"-tagged objects exist, the one at index 1 is destroyed.
+/// Survives scene loads. When two "Sounds"-tagged objects exist, the newcomer destroys itself.
 /// </summary>
 public class Sounds : MonoBehaviour {
 
@@ -15,7 +15,7 @@ public class Sounds : MonoBehaviour {
 		sounds = GameObject.FindGameObjectsWithTag ("Sounds");
 		DontDestroyOnLoad (gameObject);
 		if (sounds.Length >= 2) {
-			Destroy (sounds [1]);
+			Destroy (gameObject);
 		}
 	}
 
