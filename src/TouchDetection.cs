@@ -12,11 +12,11 @@ public class TouchDetection : MonoBehaviour, IPointerDownHandler, IPointerUpHand
     int touchSteps = 0;
     public void OnPointerDown(PointerEventData eventData)
     {
-        touchMoved = (true);
+        touchMoved = true;
     }
     public void OnPointerUp(PointerEventData eventData)
     {
-        touchMoved = (false);
+        touchMoved = false;
         touchSteps = 3;
     }
 
