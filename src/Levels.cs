@@ -286,8 +286,8 @@ public class Levels : MonoBehaviour {
                 replay.SetActive(false);
                 level11objects.transform.position = new Vector3(0, 0, 0);
                 // Each replay touch bumps level11 and resets the player, button and fade. The door
-                // opens after 5 replays. Since this runs every frame touchStart is true, one long
-                // touch can count more than once.
+                // opens after 5 replays. touchStart is true for one frame a press, so a long touch
+                // counts once.
                 if (replay11.touchStart == true)
                 {
                     level11 += 1;
@@ -550,8 +550,8 @@ public class Levels : MonoBehaviour {
                 break;
             case 28:
                 text.text = "Shooter";
-                // A bullet is cloned at 0.25 units to the player's right on every frame the player
-                // is touched.
+                // A bullet is cloned at 0.25 units to the player's right each time the player is
+                // touched.
                 if (playerTouch.touchStart == true)
                 {
                     Instantiate(bullets, new Vector3(player.transform.position.x + 0.25f, player.transform.position.y, player.transform.position.z), Quaternion.identity);
